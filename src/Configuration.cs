@@ -93,11 +93,9 @@ namespace Common
                         }
                         else
                         { AUTHENTIFICATION_TYPE = "SQLSERVER"; }
-                        // SERVER is never null here, since it starts as an empty string and
-                        // registry values come back through ToString, so this fallback never
-                        // applies and an empty server stays empty.
-                        SERVER = SERVER ?? "MILEVAN05";
-                        DATABASE = DATABASE ?? "Visus";
+                        // An empty server or database (nothing saved yet) takes the default.
+                        SERVER = (SERVER == "") ? "MILEVAN05" : SERVER;
+                        DATABASE = (DATABASE == "") ? "Visus" : DATABASE;
                         break;
                     case "CENTERDOMAIN":
                         // On this machine database sign-in is always used, whatever the registry
@@ -105,28 +103,28 @@ namespace Common
                         if (Environment.MachineName == "PROTOKOLADMINIS")
                         {
                             AUTHENTIFICATION_TYPE = "SQLSERVER";
-                            SERVER = SERVER ?? "dcserver";
-                            DATABASE = DATABASE ?? "Visus";
+                            SERVER = (SERVER == "") ? "dcserver" : SERVER;
+                            DATABASE = (DATABASE == "") ? "Visus" : DATABASE;
                         }
                         else if (AUTHENTIFICATION_TYPE == "SQLSERVER")
                         {
                             AUTHENTIFICATION_TYPE = "SQLSERVER";
-                            SERVER = SERVER ?? "dcserver";
-                            DATABASE = DATABASE ?? "Visus";
+                            SERVER = (SERVER == "") ? "dcserver" : SERVER;
+                            DATABASE = (DATABASE == "") ? "Visus" : DATABASE;
                         }
                         else
                         {
                             CONNECTION_STRING = "server=dcserver;database=Visus;Integrated security=true;";
                             AUTHENTIFICATION_TYPE = "WINDOWS";
-                            SERVER = SERVER ?? "dcserver";
-                            DATABASE = DATABASE ?? "Visus";
+                            SERVER = (SERVER == "") ? "dcserver" : SERVER;
+                            DATABASE = (DATABASE == "") ? "Visus" : DATABASE;
                         }
 
                         break;
                     // Any other domain always uses database sign-in, so a login dialog is shown.
                     default:
                         AUTHENTIFICATION_TYPE = "SQLSERVER";
-                        DATABASE = DATABASE ?? "Visus";
+                        DATABASE = (DATABASE == "") ? "Visus" : DATABASE;
                         break;
                 }
             }
@@ -327,6 +325,7 @@ namespace Common
                 fileAppender = new FileAppender();
                 fileAppender.Layout = patternLayout;
                 fileAppender.File = APPLICATION_NAME + ".log";
+                fileAppender.ActivateOptions();
 
                 BasicConfigurator.Configure(fileAppender);
             }
@@ -340,6 +339,7 @@ namespace Common
                 EventLogAppender raventLogAppender;
                 raventLogAppender = new EventLogAppender();
                 raventLogAppender.Layout = patternLayout;
+                raventLogAppender.ActivateOptions();
 
                 BasicConfigurator.Configure(raventLogAppender);
             }

@@ -1,0 +1,11 @@
+#!/usr/bin/env bash
+# Builds the solution and runs every test under Mono inside Xvfb, with the SQL Server stand-in.
+set -euo pipefail
+cd "$(dirname "$0")/.."
+dotnet build Common.sln
+WORK=$(mktemp -d) SQL_PORT=${SQL_PORT:-14330}
+source stubs/SqlServer/start.sh
+export SQL_SERVER="127.0.0.1,$SQL_PORT" MONO_IOMAP=all MONO_REGISTRY_PATH="$WORK/registry" MONO_EVENTLOG_TYPE="local:$WORK/eventlog"
+runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
+tests="$PWD/tests/bin/Debug/net48/Common.Tests.dll"
+(cd "$WORK" && xvfb-run -a mono "$runner" "$tests" -noshadow -parallel none "$@")
