@@ -1008,9 +1008,10 @@ namespace Common
             latiniDataGridViewTextBoxColumn.HeaderText = "Ind";
             latiniDataGridViewTextBoxColumn.Name = "indDataGridViewTextBoxColumn";
             latiniDataGridViewTextBoxColumn.ReadOnly = true;
-            // A width of 1 keeps Ind bound but nearly out of view. printList still includes it,
-            // because it is visible with a positive width.
-            latiniDataGridViewTextBoxColumn.Width = 1;
+            // The smallest width the column allows keeps Ind bound but nearly out of view (.NET
+            // raises a width of 1 to it, Mono throws). printList still includes it, because it is
+            // visible with a positive width.
+            latiniDataGridViewTextBoxColumn.Width = latiniDataGridViewTextBoxColumn.MinimumWidth;
 
             dg.Columns.AddRange(new DataGridViewColumn[] {
             redBrDataGridViewTextBoxColumn,
