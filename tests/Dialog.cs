@@ -9,7 +9,8 @@ namespace Common.Tests
 {
     /// <summary>
     /// Answers a modal dialog from the test: a Windows Forms timer on the test's thread finds the
-    /// shown form in Application.OpenForms and runs the answer inside the dialog's own loop.
+    /// shown form in Application.OpenForms and runs the answer inside the dialog's own loop; an
+    /// answer that throws closes the dialog.
     /// </summary>
     internal static class Dialog
     {
@@ -22,7 +23,14 @@ namespace Common.Tests
                 if (form == null)
                 { return; }
                 timer.Dispose();
-                answer(form);
+                try
+                { answer(form); }
+                catch (Exception ex)
+                {
+                    // The dialog is closed so that the test goes on and fails on its asserts.
+                    Console.Error.WriteLine(ex);
+                    form.Close();
+                }
             };
             timer.Start();
         }
