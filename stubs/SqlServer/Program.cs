@@ -74,17 +74,27 @@ class Session
             while ((message = ReadMessage(out type)) != null)
             {
                 var reply = new Tokens();
-                switch (type)
+                try
                 {
-                    case PRELOGIN: PreLogin(reply); break;
-                    case LOGIN7: if (!Login(message, reply)) { Send(reply); return; } break;
-                    case SQLBATCH:
-                        int text = SkipHeaders(message);
-                        Execute(Encoding.Unicode.GetString(message, text, message.Length - text), new Dictionary<string, object>(), reply, false);
-                        break;
-                    case RPC: Rpc(message, reply); break;
-                    case ATTENTION: reply.Done(0xFD, DONE_ATTN, 0, 0); break;
-                    default: reply.Error(8009, "Unsupported TDS message " + type); reply.Done(0xFD, DONE_ERROR, 0, 0); break;
+                    switch (type)
+                    {
+                        case PRELOGIN: PreLogin(reply); break;
+                        case LOGIN7: if (!Login(message, reply)) { Send(reply); return; } break;
+                        case SQLBATCH:
+                            int text = SkipHeaders(message);
+                            Execute(Encoding.Unicode.GetString(message, text, message.Length - text), new Dictionary<string, object>(), reply, false);
+                            break;
+                        case RPC: Rpc(message, reply); break;
+                        case ATTENTION: reply.Done(0xFD, DONE_ATTN, 0, 0); break;
+                        default: throw new NotSupportedException("TDS message " + type + " is not supported by the stand-in.");
+                    }
+                }
+                catch (Exception e) when (!(e is IOException))
+                {
+                    // What went before the error is dropped; the error ends the reply.
+                    reply = new Tokens();
+                    reply.Error(50000, e.Message);
+                    reply.Done(0xFD, DONE_ERROR, 0, 0);
                 }
                 Send(reply);
             }
@@ -232,9 +242,7 @@ class Session
                 Execute(prepared[Convert.ToInt32(values[0].Value)], Parameters(1), reply, true);
                 break;
             default:
-                reply.Error(2812, "Could not find stored procedure '" + procedure + "'.");
-                reply.Done(0xFE, DONE_ERROR, 0, 0);
-                return;
+                throw new NotSupportedException("Could not find stored procedure '" + procedure + "'.");
         }
         reply.Bytes(0x79).Int32(0);
         if (handle > 0)
@@ -246,24 +254,15 @@ class Session
 
     void Execute(string sql, Dictionary<string, object> parameters, Tokens reply, bool inProcedure)
     {
-        byte done = (byte)(inProcedure ? 0xFF : 0xFD);
-        try
+        using var command = sqlite.CreateCommand();
+        command.CommandText = sql;
+        foreach (var p in parameters) command.Parameters.AddWithValue(p.Key, p.Value ?? DBNull.Value);
+        using var reader = command.ExecuteReader();
+        do
         {
-            using var command = sqlite.CreateCommand();
-            command.CommandText = sql;
-            foreach (var p in parameters) command.Parameters.AddWithValue(p.Key, p.Value ?? DBNull.Value);
-            using var reader = command.ExecuteReader();
-            do
-            {
-                if (reader.FieldCount > 0) ResultSet(reader, reply);
-            } while (reader.NextResult());
-            reply.Done(done, reader.RecordsAffected >= 0 ? DONE_COUNT : (ushort)0, 0, reader.RecordsAffected);
-        }
-        catch (Exception e) when (e is SqliteException || e is FormatException || e is InvalidCastException)
-        {
-            reply.Error(50000, e.Message);
-            reply.Done(done, DONE_ERROR, 0, 0);
-        }
+            if (reader.FieldCount > 0) ResultSet(reader, reply);
+        } while (reader.NextResult());
+        reply.Done((byte)(inProcedure ? 0xFF : 0xFD), reader.RecordsAffected >= 0 ? DONE_COUNT : (ushort)0, 0, reader.RecordsAffected);
     }
 
     static void ResultSet(SqliteDataReader reader, Tokens reply)
