@@ -49,8 +49,11 @@ namespace Common
 
             if (!printPreview)
             {
-                reportViewer.PrintDialog();
-                Dispose();
+                // The form is never shown for printing, so it is disposed here, also when printing fails.
+                try
+                { reportViewer.PrintDialog(); }
+                finally
+                { Dispose(); }
                 return;
             }
 
