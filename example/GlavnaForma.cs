@@ -42,9 +42,6 @@ namespace Example
             Global.SetupUslugeColumnProperties(ref dgUsluge);
             dgUsluge.AutoGenerateColumns = false;
             dgUsluge.DataSource = usluge;
-            // .NET gives bound columns the value types of the table, which printList reads; Mono does not.
-            foreach (DataGridViewColumn kolona in dgUsluge.Columns)
-            { kolona.ValueType = usluge.Columns[kolona.DataPropertyName].DataType; }
             dgUsluge.Location = new Point(12, 95);
             dgUsluge.Size = new Size(660, 220);
             dgUsluge.AllowUserToAddRows = false;

@@ -61,10 +61,11 @@ namespace Common
                         if (val != null)
                         {
                             // Only Nullable<T> column types are reformatted; a plain decimal or
-                            // int ValueType gives null here and the value is stored as it is. The
-                            // format " 0.00" (with a space after the colon) prints a leading space
-                            // in the current culture, so 12.5 becomes " 12.50".
-                            var type = Nullable.GetUnderlyingType(dg.Columns[i].ValueType);
+                            // int ValueType, or none (Mono sets none on bound columns), gives null
+                            // here and the value is stored as it is. The format " 0.00" (with a
+                            // space after the colon) prints a leading space in the current
+                            // culture, so 12.5 becomes " 12.50".
+                            var type = dg.Columns[i].ValueType == null ? null : Nullable.GetUnderlyingType(dg.Columns[i].ValueType);
                             if (type != null)
                             {
                                 if (type.FullName == "System.Decimal")

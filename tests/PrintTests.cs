@@ -82,6 +82,33 @@ namespace Common.Tests
         }
 
         [Fact]
+        public void PrintList_ShowsTheRowsOfAGridLaidOutByTheLibraryAndBoundToATable()
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("Usluga");
+            table.Columns.Add("Naziv");
+            foreach (string column in new[] { "Kolicina", "BrojBodova", "VrijednostBoda", "Cijena", "Iznos" })
+            { table.Columns.Add(column, typeof(decimal)); }
+            table.Rows.Add("U-001", "Opšti pregled", 1m, 10m, 2.5m, 25m, 25m);
+            table.Rows.Add("U-002", "Analiza krvi", 2m, 6m, 2.5m, 15m, 30m);
+            DataGridView grid = new DataGridView { AutoGenerateColumns = false, AllowUserToAddRows = false };
+            Global.SetupKUColumnProperties(ref grid);
+            grid.DataSource = table;
+            using (Form host = new Form())
+            {
+                host.Controls.Add(grid);
+                host.Show();
+                Choose(true, true);
+                ReportViewer viewer = Preview(grid);
+                viewer.FindForm().Close();
+
+                // The report's table holds every value as text, as it is.
+                DataTable printed = (DataTable)viewer.LocalReport.DataSources.Single().Value;
+                Assert.Equal(table.Rows.Cast<DataRow>().Select(r => r.ItemArray.Select(Convert.ToString).ToArray()), printed.Rows.Cast<DataRow>().Select(r => r.ItemArray.Cast<string>().ToArray()));
+            }
+        }
+
+        [Fact]
         public void PrintList_PortraitWithoutNumbering()
         {
             Choose(false, false);
