@@ -10,6 +10,8 @@ using System.Drawing;
 using System.Drawing.Printing;
 using Microsoft.Win32;
 using System.Security.Principal;
+using System.Security.Cryptography;
+using System.Text;
 using System.Threading;
 
 using log4net;
@@ -236,8 +238,10 @@ namespace Common
                 if (rkey.GetValue("User") != null)
                 { USER_NAME = rkey.GetValue("User").ToString(); }
 
+                // A saved password is kept encrypted for the current Windows user; a plain one is
+                // read as it is.
                 if (rkey.GetValue("Password") != null)
-                { PASSWORD = rkey.GetValue("Password").ToString(); }
+                { PASSWORD = (rkey.GetValue("Password") is byte[] saved) ? Encoding.UTF8.GetString(ProtectedData.Unprotect(saved, null, DataProtectionScope.CurrentUser)) : rkey.GetValue("Password").ToString(); }
 
                 if (rkey.GetValue("SavePassword") != null)
                 { SAVE_PASSWORD = rkey.GetValue("SavePassword").ToString(); }
@@ -252,9 +256,9 @@ namespace Common
             { rkey.Close(); }
         }
         /// <summary>
-        /// Does nothing if the key cannot be opened for writing. The password is stored only when
-        /// SAVE_PASSWORD is exactly "TRUE"; otherwise an empty string is written over any earlier
-        /// one.
+        /// Does nothing if the key cannot be opened for writing. The password is stored, encrypted
+        /// for the current Windows user, only when SAVE_PASSWORD is exactly "TRUE"; otherwise an
+        /// empty string is written over any earlier one.
         /// </summary>
         public static void WritoToRegistry()
         {
@@ -268,7 +272,7 @@ namespace Common
                 // For Windows sign-in the current Windows account name is stored in place of
                 // USER_NAME.
                 rkey.SetValue("User", (AUTHENTIFICATION_TYPE == "WINDOWS") ? Environment.UserName : USER_NAME);
-                rkey.SetValue("Password", (SAVE_PASSWORD == "TRUE") ? PASSWORD : string.Empty);
+                rkey.SetValue("Password", (SAVE_PASSWORD == "TRUE") ? (object)ProtectedData.Protect(Encoding.UTF8.GetBytes(PASSWORD), null, DataProtectionScope.CurrentUser) : string.Empty);
                 rkey.SetValue("SavePassword", SAVE_PASSWORD);
                 rkey.SetValue("Authentification", AUTHENTIFICATION_TYPE);
                 rkey.Close();
@@ -400,7 +404,7 @@ namespace Common
                 adoNetAppender.AddParameter(param);
 
                 param = new AdoNetAppenderParameter();
-                param.Layout = new Layout2RawLayoutAdapter(new PatternLayout("log4net.Layout.ExceptionLayout"));
+                param.Layout = new Layout2RawLayoutAdapter(new ExceptionLayout());
                 param.ParameterName = "@exception";
                 param.Size = 2000;
                 param.DbType = System.Data.DbType.String;

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Security.Principal;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -28,10 +29,10 @@ namespace Common.Tests
             Dialog.Click(form, "btnPrijava");
         }
 
-        private static string Saved(string name)
+        private static object Saved(string name)
         {
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Visus"))
-            { return (string)key.GetValue(name); }
+            { return key.GetValue(name); }
         }
 
         [Fact]
@@ -51,7 +52,7 @@ namespace Common.Tests
             Assert.Equal(1, Configuration.USER_DATA.UserID);
             Assert.Equal(StandIn.Server, Saved("Server"));
             Assert.Equal("korisnik", Saved("User"));
-            Assert.Equal("Lozinka1", Saved("Password"));
+            Assert.DoesNotContain("Lozinka1", Encoding.UTF8.GetString(Assert.IsType<byte[]>(Saved("Password"))));
             Assert.Equal("TRUE", Saved("SavePassword"));
             Assert.Equal("SQLSERVER", Saved("Authentification"));
         }
