@@ -174,17 +174,15 @@ namespace Common
             //Inicijalizacija loggera
             InitializeLogging(LOGGER_CONFIGURATION_ROLLING_FILE, LOGGER_LEVEL_ERROR);
 
-            IList<Project> projects = new List<Project>();
             // Single quotes are doubled so a name like O'Neil becomes O''Neil inside the SQL
             // literal. With no match the PROJECT_DATA object already present is kept.
-            projects = Project.LoadManyWithConditions("ProjectName='" + (APPLICATION_NAME ?? string.Empty).Replace("'", "''") + "'");
+            IList<Project> projects = Project.LoadManyWithConditions("ProjectName='" + (APPLICATION_NAME ?? string.Empty).Replace("'", "''") + "'");
             if (projects.Count > 0)
             { PROJECT_DATA = projects[0]; }
 
-            IList<User> users = new List<User>();
             // For Windows sign-in USER_NAME was set to the Windows account name by SetPrincipal.
             // If several users match, the first one is taken.
-            users = User.LoadManyWithConditions("LoginName='" + (USER_NAME ?? string.Empty).Replace("'", "''") + "'");
+            IList<User> users = User.LoadManyWithConditions("LoginName='" + (USER_NAME ?? string.Empty).Replace("'", "''") + "'");
             if (users.Count > 0)
             { USER_DATA = users[0]; }
 
@@ -292,7 +290,7 @@ namespace Common
 
             if (type == LOGGER_CONFIGURATION_ROLLING_FILE)
             {
-                PatternLayout patternLayout = new PatternLayout(); //Layout se koristi da se naznae kako da se ispisuju zapisi
+                PatternLayout patternLayout = new PatternLayout(); //Layout se koristi da se naznači kako da se ispisuju zapisi
 
                 patternLayout.ConversionPattern = "%date [%thread] %-5level %logger [%property{NDC}] - %message%newline";
                 patternLayout.ActivateOptions();
@@ -320,7 +318,7 @@ namespace Common
 
             if (type == LOGGER_CONFIGURATION_FILE)
             {
-                PatternLayout patternLayout = new PatternLayout(); //Layout se koristi da se naznae kako da se ispisuju zapisi
+                PatternLayout patternLayout = new PatternLayout(); //Layout se koristi da se naznači kako da se ispisuju zapisi
                 patternLayout.ConversionPattern = "%date [%thread] %-5level %logger [%property{NDC}] - %message%newline";
                 patternLayout.ActivateOptions();
 
@@ -336,16 +334,16 @@ namespace Common
 
             if (type == LOGGER_CONFIGURATION_EVENTLOG)
             {
-                PatternLayout patternLayout = new PatternLayout(); //Layout se koristi da se naznae kako da se ispisuju zapisi
+                PatternLayout patternLayout = new PatternLayout(); //Layout se koristi da se naznači kako da se ispisuju zapisi
                 patternLayout.ConversionPattern = "%date [%thread] %-5level %logger [%property{NDC}] - %message%newline";
                 patternLayout.ActivateOptions();
 
-                EventLogAppender raventLogAppender;
-                raventLogAppender = new EventLogAppender();
-                raventLogAppender.Layout = patternLayout;
-                raventLogAppender.ActivateOptions();
+                EventLogAppender eventLogAppender;
+                eventLogAppender = new EventLogAppender();
+                eventLogAppender.Layout = patternLayout;
+                eventLogAppender.ActivateOptions();
 
-                BasicConfigurator.Configure(raventLogAppender);
+                BasicConfigurator.Configure(eventLogAppender);
             }
 
             if (type == LOGGER_CONFIGURATION_DATABASE)
