@@ -93,8 +93,6 @@ namespace Common
                 return;
             }
 
-            var dataGrid = dg;
-
             var ms = new MemoryStream();
             RdlGenerator gen = new RdlGenerator();
             var fieldHeaders = new List<string>();
@@ -107,19 +105,19 @@ namespace Common
 
             float width = 0;
 
-            for (int i = 0; i < dataGrid.Columns.Count; i++)
+            for (int i = 0; i < dg.Columns.Count; i++)
             {
                 // Hidden and zero-width columns are left out. All the lists below are filled in
                 // the same order and must stay index-aligned.
-                if ((!dataGrid.Columns[i].Visible) || (dataGrid.Columns[i].Width <= 0))
+                if ((!dg.Columns[i].Visible) || (dg.Columns[i].Width <= 0))
                     continue;
-                fieldHeaders.Add(dataGrid.Columns[i].DataPropertyName);
-                fieldNames.Add(dataGrid.Columns[i].DataPropertyName);
-                width += dataGrid.Columns[i].Width;
-                fieldWidths.Add(dataGrid.Columns[i].Width.ToString());
-                fieldFormats.Add(dataGrid.Columns[i].DefaultCellStyle.Format);
+                fieldHeaders.Add(dg.Columns[i].DataPropertyName);
+                fieldNames.Add(dg.Columns[i].DataPropertyName);
+                width += dg.Columns[i].Width;
+                fieldWidths.Add(dg.Columns[i].Width.ToString());
+                fieldFormats.Add(dg.Columns[i].DefaultCellStyle.Format);
                 var alignment =
-                    dataGrid.Columns[i].DefaultCellStyle.Alignment;
+                    dg.Columns[i].DefaultCellStyle.Alignment;
 
                 // Only the horizontal part of the alignment is kept. Anything that is not center
                 // or right, including NotSet, prints left-aligned.
@@ -173,7 +171,6 @@ namespace Common
 
             // The stream has just been written, so it must be rewound before the report form reads
             // the definition.
-            ms.Position = 0;
             ms.Position = 0;
             reportForm form = new reportForm();
             form.showForm(null, ds, new string[] { ds.Tables[0].TableName }, ms, new string[] { "MyData" }, new string[] { }, new string[] { }, new string[] { }, reportName, printPreview);
@@ -480,7 +477,7 @@ namespace Common
             // none.
             broj_nula = 15 - celistring.Length;
             string ispis = new string('0', broj_nula);
-            ispis = ispis + celistring.Substring(0, celistring.Length);
+            ispis = ispis + celistring;
             // Only an exact zero yields "nula", and then without the "/100" part. Amounts between
             // 0 and 1 run through the loop with every group "000", so the word part is empty and
             // 0.50 gives " 50/100".
