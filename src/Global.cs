@@ -308,7 +308,7 @@ namespace Common
         /// </summary>
         public static void Kretanje(object sender, KeyEventArgs e, System.Windows.Forms.Form forma)
         {
-            bool multiline = false, shift = false;
+            bool multiline = false, forward = false;
             bool jeste = false;
             if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Down)
             {
@@ -320,9 +320,7 @@ namespace Common
                     multiline = true;
                     e.Handled = false;
                 }
-                // shift here means "go forward" as passed to SelectNextControl, not whether Shift
-                // is held.
-                shift = !(e.Modifiers == Keys.Shift);
+                forward = !(e.Modifiers == Keys.Shift);
             }
             if (e.KeyCode == Keys.Up)
             {
@@ -332,7 +330,7 @@ namespace Common
                     multiline = true;
                     e.Handled = false;
                 }
-                shift = (e.Modifiers == Keys.Shift);
+                forward = (e.Modifiers == Keys.Shift);
             }
             if (!multiline)
             {
@@ -346,7 +344,7 @@ namespace Common
                     }
                     // Only tab-stop controls are visited, nested containers included, and the
                     // search wraps from the last control to the first.
-                    forma.SelectNextControl(forma.ActiveControl, shift, true, true, true);
+                    forma.SelectNextControl(forma.ActiveControl, forward, true, true, true);
                     // The newly focused field's content is selected so that typing replaces it.
                     if (forma.ActiveControl is TextBox)
                     {
@@ -378,7 +376,7 @@ namespace Common
         /// </summary>
         public static void Kretanje(object sender, KeyEventArgs e, System.Windows.Forms.UserControl forma)
         {
-            bool multiline = false, shift = false;
+            bool multiline = false, forward = false;
             bool jeste = false;
             if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Down)
             {
@@ -388,7 +386,7 @@ namespace Common
                     multiline = true;
                     e.Handled = false;
                 }
-                shift = !(e.Modifiers == Keys.Shift);
+                forward = !(e.Modifiers == Keys.Shift);
             }
             if (e.KeyCode == Keys.Up)
             {
@@ -398,7 +396,7 @@ namespace Common
                     multiline = true;
                     e.Handled = false;
                 }
-                shift = (e.Modifiers == Keys.Shift);
+                forward = (e.Modifiers == Keys.Shift);
             }
             if (!multiline)
             {
@@ -409,7 +407,7 @@ namespace Common
                         e.Handled = false;
                         return;
                     }
-                    forma.SelectNextControl(forma.ActiveControl, shift, true, true, true);
+                    forma.SelectNextControl(forma.ActiveControl, forward, true, true, true);
                     if (forma.ActiveControl is TextBox)
                     {
                         ((TextBox)forma.ActiveControl).SelectAll();
