@@ -964,56 +964,54 @@ namespace Common
         /// <param name="dg"></param>
         public static void SetupDijagnozeColumnProperties(ref DataGridView dg)
         {
-            // Variable names here do not match what the columns carry: they bind Sifra,
-            // NazivDijagnoze, LatinskiNaziv and Ind.
-            var redBrDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
-            var tipDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
-            var nazivDataGridViewTextBoxColumn1 = new DataGridViewTextBoxColumn();
-            var latiniDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
+            var sifraDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
+            var nazivDijagnozeDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
+            var latinskiNazivDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
+            var indDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
 
             // 
-            // redBrDataGridViewTextBoxColumn
+            // sifraDataGridViewTextBoxColumn
             // 
-            redBrDataGridViewTextBoxColumn.DataPropertyName = "Sifra";
-            redBrDataGridViewTextBoxColumn.HeaderText = "Šifra";
-            redBrDataGridViewTextBoxColumn.Name = "redBrDataGridViewTextBoxColumn";
-            redBrDataGridViewTextBoxColumn.ReadOnly = true;
-            redBrDataGridViewTextBoxColumn.Width = 40;
+            sifraDataGridViewTextBoxColumn.DataPropertyName = "Sifra";
+            sifraDataGridViewTextBoxColumn.HeaderText = "Šifra";
+            sifraDataGridViewTextBoxColumn.Name = "redBrDataGridViewTextBoxColumn";
+            sifraDataGridViewTextBoxColumn.ReadOnly = true;
+            sifraDataGridViewTextBoxColumn.Width = 40;
             // 
-            // tipDataGridViewTextBoxColumn
+            // nazivDijagnozeDataGridViewTextBoxColumn
             // 
-            tipDataGridViewTextBoxColumn.DataPropertyName = "NazivDijagnoze";
-            tipDataGridViewTextBoxColumn.HeaderText = "Naziv";
-            tipDataGridViewTextBoxColumn.Name = "tipDataGridViewTextBoxColumn";
-            tipDataGridViewTextBoxColumn.ReadOnly = true;
-            tipDataGridViewTextBoxColumn.Width = 185;
+            nazivDijagnozeDataGridViewTextBoxColumn.DataPropertyName = "NazivDijagnoze";
+            nazivDijagnozeDataGridViewTextBoxColumn.HeaderText = "Naziv";
+            nazivDijagnozeDataGridViewTextBoxColumn.Name = "tipDataGridViewTextBoxColumn";
+            nazivDijagnozeDataGridViewTextBoxColumn.ReadOnly = true;
+            nazivDijagnozeDataGridViewTextBoxColumn.Width = 185;
             // 
-            // nazivDataGridViewTextBoxColumn1
+            // latinskiNazivDataGridViewTextBoxColumn
             // 
-            nazivDataGridViewTextBoxColumn1.DataPropertyName = "LatinskiNaziv";
-            nazivDataGridViewTextBoxColumn1.HeaderText = "Latinski naziv";
-            nazivDataGridViewTextBoxColumn1.Name = "nazivDataGridViewTextBoxColumn";
-            nazivDataGridViewTextBoxColumn1.ReadOnly = true;
-            nazivDataGridViewTextBoxColumn1.Width = 185;
+            latinskiNazivDataGridViewTextBoxColumn.DataPropertyName = "LatinskiNaziv";
+            latinskiNazivDataGridViewTextBoxColumn.HeaderText = "Latinski naziv";
+            latinskiNazivDataGridViewTextBoxColumn.Name = "nazivDataGridViewTextBoxColumn";
+            latinskiNazivDataGridViewTextBoxColumn.ReadOnly = true;
+            latinskiNazivDataGridViewTextBoxColumn.Width = 185;
 
             
             // 
             // indDataGridViewTextBoxColumn
             // 
-            latiniDataGridViewTextBoxColumn.DataPropertyName = "Ind";
-            latiniDataGridViewTextBoxColumn.HeaderText = "Ind";
-            latiniDataGridViewTextBoxColumn.Name = "indDataGridViewTextBoxColumn";
-            latiniDataGridViewTextBoxColumn.ReadOnly = true;
+            indDataGridViewTextBoxColumn.DataPropertyName = "Ind";
+            indDataGridViewTextBoxColumn.HeaderText = "Ind";
+            indDataGridViewTextBoxColumn.Name = "indDataGridViewTextBoxColumn";
+            indDataGridViewTextBoxColumn.ReadOnly = true;
             // The smallest width the column allows keeps Ind bound but nearly out of view (.NET
             // raises a width of 1 to it, Mono throws). printList still includes it, because it is
             // visible with a positive width.
-            latiniDataGridViewTextBoxColumn.Width = latiniDataGridViewTextBoxColumn.MinimumWidth;
+            indDataGridViewTextBoxColumn.Width = indDataGridViewTextBoxColumn.MinimumWidth;
 
             dg.Columns.AddRange(new DataGridViewColumn[] {
-            redBrDataGridViewTextBoxColumn,
-            tipDataGridViewTextBoxColumn,
-            nazivDataGridViewTextBoxColumn1,
-            latiniDataGridViewTextBoxColumn});
+            sifraDataGridViewTextBoxColumn,
+            nazivDijagnozeDataGridViewTextBoxColumn,
+            latinskiNazivDataGridViewTextBoxColumn,
+            indDataGridViewTextBoxColumn});
 
         }
 
@@ -1240,12 +1238,11 @@ namespace Common
              // changing one column's style does not affect another.
              DataGridViewCellStyle dataGridViewCellStyle1;
              var PDVStopa = new DataGridViewTextBoxColumn();
-             var RabJed = new DataGridViewTextBoxColumn();
+             var radnaJedinicaDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
              var datumDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
              var opisDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
-             var iznosDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
+             var potrazujeDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
              var rbrDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
-             var radnaJedinicaDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();
              var Duguje = new DataGridViewTextBoxColumn();
              var PDVPotrazuje = new DataGridViewTextBoxColumn();
              var PDVDuguje = new DataGridViewTextBoxColumn();
@@ -1297,12 +1294,12 @@ namespace Common
              // radnaJedinicaDataGridViewTextBoxColumn
              // 
              dataGridViewCellStyle1 = new DataGridViewCellStyle { Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238))), BackColor = System.Drawing.SystemColors.Info, Alignment = DataGridViewContentAlignment.MiddleRight, NullValue = null };
-             RabJed.DataPropertyName = "RadJed";
-             RabJed.HeaderText = @"Rad.jed.";
-             RabJed.DefaultCellStyle = dataGridViewCellStyle1;
-             RabJed.Name = "radnaJedinicaDataGridViewTextBoxColumn";
-             RabJed.ReadOnly = true;
-             RabJed.Width = 50;
+             radnaJedinicaDataGridViewTextBoxColumn.DataPropertyName = "RadJed";
+             radnaJedinicaDataGridViewTextBoxColumn.HeaderText = @"Rad.jed.";
+             radnaJedinicaDataGridViewTextBoxColumn.DefaultCellStyle = dataGridViewCellStyle1;
+             radnaJedinicaDataGridViewTextBoxColumn.Name = "radnaJedinicaDataGridViewTextBoxColumn";
+             radnaJedinicaDataGridViewTextBoxColumn.ReadOnly = true;
+             radnaJedinicaDataGridViewTextBoxColumn.Width = 50;
 
              // 
              // datumDataGridViewTextBoxColumn
@@ -1327,16 +1324,15 @@ namespace Common
              opisDataGridViewTextBoxColumn.ReadOnly = true;
              opisDataGridViewTextBoxColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
              // 
-             // iznosDataGridViewTextBoxColumn
+             // potrazujeDataGridViewTextBoxColumn
              // 
              dataGridViewCellStyle1 = new DataGridViewCellStyle { Format = "N2", Alignment = DataGridViewContentAlignment.MiddleRight, NullValue = null };
-             // This column carries the Potrazuje field, whatever its variable name says.
-             iznosDataGridViewTextBoxColumn.DataPropertyName = "Potrazuje";
-             iznosDataGridViewTextBoxColumn.HeaderText = @"Potražuje";
-             iznosDataGridViewTextBoxColumn.DefaultCellStyle = dataGridViewCellStyle1;
-             iznosDataGridViewTextBoxColumn.Name = "potrazujeDataGridViewTextBoxColumn";
-             iznosDataGridViewTextBoxColumn.ReadOnly = true;
-             iznosDataGridViewTextBoxColumn.Width = 75;
+             potrazujeDataGridViewTextBoxColumn.DataPropertyName = "Potrazuje";
+             potrazujeDataGridViewTextBoxColumn.HeaderText = @"Potražuje";
+             potrazujeDataGridViewTextBoxColumn.DefaultCellStyle = dataGridViewCellStyle1;
+             potrazujeDataGridViewTextBoxColumn.Name = "potrazujeDataGridViewTextBoxColumn";
+             potrazujeDataGridViewTextBoxColumn.ReadOnly = true;
+             potrazujeDataGridViewTextBoxColumn.Width = 75;
 
              // 
              // duguje - je samo readonly 
@@ -1351,7 +1347,7 @@ namespace Common
 
              // Display order: Rb, RadJed, Datum, Opis, Potrazuje, Duguje, then the three PDV
              // columns.
-             dg.Columns.AddRange(new DataGridViewColumn[] { rbrDataGridViewTextBoxColumn, RabJed, datumDataGridViewTextBoxColumn, opisDataGridViewTextBoxColumn, iznosDataGridViewTextBoxColumn, Duguje, PDVStopa, PDVPotrazuje, PDVDuguje });
+             dg.Columns.AddRange(new DataGridViewColumn[] { rbrDataGridViewTextBoxColumn, radnaJedinicaDataGridViewTextBoxColumn, datumDataGridViewTextBoxColumn, opisDataGridViewTextBoxColumn, potrazujeDataGridViewTextBoxColumn, Duguje, PDVStopa, PDVPotrazuje, PDVDuguje });
 
          }
 
